@@ -363,6 +363,11 @@ namespace DRAVEVIO.PCM.Tools.IEDUM.BusinessObjects
         /// <returns></returns>
         public bool DeleteIEDFunction(IEDFunction function)
         {
+            foreach (PrivilegeDefinition privDef in function.PrivilegeDefinitions)
+            {
+                this.IEDUMObjects.PrivilegeDefinitions.RemoveItem(privDef);
+            }
+            this.IEDUMObjects.IEDFunctions.RemoveItem(function);
             function.Dispose();
             return true;
         }
