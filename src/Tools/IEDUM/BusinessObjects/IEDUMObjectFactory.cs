@@ -41,6 +41,7 @@ namespace DRAVEVIO.PCM.Tools.IEDUM.BusinessObjects
         {
             m_Objects.Dispose();
             m_Objects = objects;
+            m_Objects.ItemsChanged += new EventHandler(m_Objects_ItemsChanged);
             m_Objects.EnableEvents();
         }
 
