@@ -33,6 +33,10 @@ namespace Security.Tests
             Assert.NotEqual(0, CountItemsChanged(factory, () => group.Description = "Reads only"));
             Assert.NotEqual(0, CountItemsChanged(factory, () => user.Description = "Robin Carter"));
             Assert.NotEqual(0, CountItemsChanged(factory, () => factory.IEDUMObjects.MasterPassword = new Password("master")));
+            Password master = factory.IEDUMObjects.MasterPassword;
+            Assert.NotEqual(0, CountItemsChanged(factory, () => master.Caption = "Master"));
+            factory.IEDUMObjects.MasterPassword = new Password("other");
+            Assert.Equal(0, CountItemsChanged(factory, () => master.Caption = "Old master"));
             Assert.NotEqual(0, CountItemsChanged(factory, () => factory.IEDUMObjects.UserManagementEnabled = true));
             Assert.Equal(0, CountItemsChanged(factory, () => factory.IEDUMObjects.UserManagementEnabled = true));
             Assert.NotEqual(0, CountItemsChanged(factory, () => factory.DeleteUser(user)));

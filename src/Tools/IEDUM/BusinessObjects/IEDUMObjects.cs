@@ -19,7 +19,9 @@ namespace DRAVEVIO.PCM.Tools.IEDUM.BusinessObjects
         {
             set
             {
+                if (m_Password != null) m_Password.PropertyValueChanged -= new PropertyValueChangedEventHandler(PropertyValueChanged);
                 m_Password = value;
+                if (m_Password != null) m_Password.PropertyValueChanged += new PropertyValueChangedEventHandler(PropertyValueChanged);
                 FireEvents();
             }
             get
@@ -160,7 +162,7 @@ namespace DRAVEVIO.PCM.Tools.IEDUM.BusinessObjects
         }
 
         /// <summary>
-        /// Only Dispose refers to this handler, where it is removed from the master password.
+        /// Attached to the master password by the MasterPassword setter and removed in Dispose.
         /// </summary>
         void PropertyValueChanged(PropertyValueChangedEventArgs args)
         {
