@@ -10,8 +10,8 @@ namespace DRAVEVIO.PCM.Tools.IEDUM.BusinessObjects
     public class Group:IEDUMNodeObject, IGroup
     {
         /// <summary>
-        /// Chains to the name-only constructor, so EnableEvents runs twice and each member change
-        /// raises MemberCollectionChanged twice.
+        /// Chains to the name-only constructor, so EnableEvents runs twice; it attaches each
+        /// handler once.
         /// </summary>
         internal Group(string name, string description):this(name)
         {
@@ -20,11 +20,13 @@ namespace DRAVEVIO.PCM.Tools.IEDUM.BusinessObjects
         }
 
         /// <summary>
-        /// Each call adds another copy of the handlers, so repeated calls raise more
-        /// MemberCollectionChanged events.
+        /// Removes the handlers before adding them, so repeated calls attach each handler once.
         /// </summary>
         internal void EnableEvents()
         {
+            m_Members.ItemAdded -= new EventHandler(m_Members_Updated);
+            m_Members.ItemRemoved -= new EventHandler(m_Members_Updated);
+            m_Members.ItemUpdated -= new EventHandler(m_Members_Updated);
             m_Members.ItemAdded += new EventHandler(m_Members_Updated);
             m_Members.ItemRemoved += new EventHandler(m_Members_Updated);
             m_Members.ItemUpdated += new EventHandler(m_Members_Updated);

@@ -30,7 +30,7 @@ namespace DRAVEVIO.PCM.Tools.IEDUM.BusinessObjects
             internal set
             {
                 m_Key = value;
-                FireEvents(this, Key);
+                FireEvents(this, "Key");
             }
         }
 

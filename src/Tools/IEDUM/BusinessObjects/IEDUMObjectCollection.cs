@@ -110,6 +110,7 @@ namespace DRAVEVIO.PCM.Tools.IEDUM.BusinessObjects
                 throw new System.ArgumentException(string.Format("Object by name of {0} already exists.", item.Name), item.Name);
             }
             this.Items.Add(item);
+            if (m_EventsEnabled) item.PropertyValueChanged += new PropertyValueChangedEventHandler(item_PropertyValueChanged);
 
             if (ItemAdded != null)
             {
@@ -132,6 +133,7 @@ namespace DRAVEVIO.PCM.Tools.IEDUM.BusinessObjects
         public void RemoveItem(T item)
         {
             this.Items.Remove(item);
+            item.PropertyValueChanged -= new PropertyValueChangedEventHandler(item_PropertyValueChanged);
 
             if (ItemRemoved != null)
             {
@@ -166,8 +168,12 @@ namespace DRAVEVIO.PCM.Tools.IEDUM.BusinessObjects
             this.Items.Clear();
         }
 
+        [NonSerialized]
+        private bool m_EventsEnabled = false;
+
         internal void EnableEvents()
         {
+            m_EventsEnabled = true;
             foreach (T item in this.Items)
             {
                 item.PropertyValueChanged += new PropertyValueChangedEventHandler(item_PropertyValueChanged);
