@@ -266,8 +266,7 @@ namespace DRAVEVIO.PCM.Tools.IEDUM.BusinessObjects
         /// <returns>A created password.</returns>
         private Password CreatePassword(string password)
         {
-            Password securedPassword = new Password(password);
-            return securedPassword;
+            return new Password(password);
         }
 
         /// <summary>
@@ -452,7 +451,7 @@ namespace DRAVEVIO.PCM.Tools.IEDUM.BusinessObjects
         public bool ValidatePasswordEquality(IPassword iPassword , string password)
         {
             Password newPassword = new Password(password);
-            if (((Password)iPassword).PasswordValue.Equals(newPassword.PasswordValue))
+            if (iPassword.PasswordValue.Equals(newPassword.PasswordValue))
             {
                 return true;
             }
@@ -468,9 +467,9 @@ namespace DRAVEVIO.PCM.Tools.IEDUM.BusinessObjects
         /// <returns>IPassword with passwordValue in an encrypted form</returns>
         public IPassword CreateSecuredPassword(string passwordValue, string caption, string name)
         {
-            IPassword result = new Password(passwordValue, caption, name);
-            ((Password)result).SetPassword(passwordValue);
-            m_Objects.Passwords.AddItem((Password)result);
+            Password result = new Password(passwordValue, caption, name);
+            result.SetPassword(passwordValue);
+            m_Objects.Passwords.AddItem(result);
 
             return result;
         }
@@ -483,12 +482,12 @@ namespace DRAVEVIO.PCM.Tools.IEDUM.BusinessObjects
         public void ChangeSecuredPassword(IPassword password, string newValue)
         {
             Guid guid = System.Data.SqlTypes.SqlGuid.Parse(((Password)password).Key).Value;
-            IPassword foundPassword = m_Objects.Passwords[guid] as IPassword;
+            Password foundPassword = m_Objects.Passwords[guid] as Password;
             if (foundPassword == null)
             {
                 throw new ApplicationException("Password instance not found");
             }
-            ((Password)foundPassword).SetPassword(newValue);
+            foundPassword.SetPassword(newValue);
         }
     }
 
