@@ -405,15 +405,15 @@ namespace DRAVEVIO.PCM.Tools.IEDUM.BusinessObjects
         {
             if (parent.GetType().Equals(typeof(Group)) && child.GetType().Equals(typeof(User)))
             {
-                int len = 0;
+                int groupCount = 0;
 
                 foreach (Group group in m_Objects.Groups)
                 {
                     if (group.Members.Contains(child as User))
-                        len++;
+                        groupCount++;
                 }
 
-                if (len > 1)
+                if (groupCount > 1)
                     RemoveUserFromGroup(parent as Group, child as User);
                 else throw new RemoveUserFromGroupException("User must be bound to at least one group.");
             }
@@ -436,10 +436,10 @@ namespace DRAVEVIO.PCM.Tools.IEDUM.BusinessObjects
         /// Change IEDUM user password
         /// </summary>
         /// <param name="selectedUser">selected IEDUM user</param>
-        /// <param name="p">new password</param>
-        public void ChangeUserPassword(User selectedUser, string p)
+        /// <param name="newPassword">new password</param>
+        public void ChangeUserPassword(User selectedUser, string newPassword)
         {
-            ((Password)selectedUser.Password).PasswordValue = p;
+            ((Password)selectedUser.Password).PasswordValue = newPassword;
         }
 
         /// <summary>
